@@ -7,7 +7,8 @@ namespace Cysano.Maui.LiteDB
 {
     /// <summary>
     /// Static helpers over one LiteDB file. Every call takes the collection name and file path and
-    /// opens the database itself, so callers keep no handle between calls.
+    /// opens the file in shared mode: each operation opens the file and closes it after, so callers
+    /// keep no handle between calls.
     /// </summary>
     public class LiteDBHelper
     {
@@ -16,7 +17,7 @@ namespace Cysano.Maui.LiteDB
         {
             LiteDatabase db = null;
 
-            using (var db1 = new LiteDatabase(liteDbPath))
+            using (var db1 = new LiteDatabase(new ConnectionString(liteDbPath) { Connection = ConnectionType.Shared }))
             {
                 db = db1;
             }
@@ -37,7 +38,7 @@ namespace Cysano.Maui.LiteDB
         {
             ILiteCollection<T> col = null;
 
-            using (LiteDatabase db = new LiteDatabase(liteDbPath))
+            using (LiteDatabase db = GetDatabase(liteDbPath))
             {
                 col = db.GetCollection<T>(liteDbCollectionName);
             }
