@@ -15,14 +15,10 @@ namespace Cysano.Maui.LiteDB
 
         public static LiteDatabase GetDatabase(string liteDbPath)
         {
-            LiteDatabase db = null;
-
-            using (var db1 = new LiteDatabase(new ConnectionString(liteDbPath) { Connection = ConnectionType.Shared }))
+            using (var db = new LiteDatabase(new ConnectionString(liteDbPath) { Connection = ConnectionType.Shared }))
             {
-                db = db1;
+                return db;
             }
-
-            return db;
         }
 
         /// <summary>
